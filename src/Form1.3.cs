@@ -9,115 +9,6 @@ namespace PFIM
 {
 	public partial class Form1 : System.Windows.Forms.Form
 	{
-		#region Variables
-		private System.Windows.Forms.TabControl mainTab;
-		private System.Windows.Forms.TextBox outputFileName;
-		private System.Windows.Forms.TextBox numberOfGroup;
-		private System.Windows.Forms.CheckBox checkBoxGraph;
-		private System.Windows.Forms.ComboBox comboBoxVarianceModel;
-		private System.Windows.Forms.TabControl tabModels;
-		private System.Windows.Forms.TabPage tabPageAnalyticalModel;
-		private System.Windows.Forms.TabPage tabPageEquaDiffModel;
-		private d2vector condinitVectors;
-		private System.Windows.Forms.TextBox Numberofcompartment;
-		private System.Windows.Forms.TextBox RtolEQ;
-		private System.Windows.Forms.TextBox AtolEQ;
-		private System.Windows.Forms.TextBox hMax;
-		private System.Windows.Forms.MenuItem menuSave;
-		private System.Windows.Forms.TextBox modelFile;
-		private d1vector initialProportionsSubjects;
-		private System.Windows.Forms.TextBox sigSlope;
-		private System.Windows.Forms.TextBox sigInter;
-		private System.Windows.Forms.RadioButton radioQuantitiesNumbers;
-		private System.Windows.Forms.RadioButton radioQuantitiesProportions;
-		private System.Windows.Forms.RadioButton radioButtonSameInitialCondition;
-		private System.Windows.Forms.RadioButton radioButtonDiffInitialCondition;
-		private System.Windows.Forms.TextBox scaleParameter;
-		private System.Windows.Forms.RadioButton optimizationSimplex;
-		private System.Windows.Forms.RadioButton fedorovWynnOptimization;
-		private System.Windows.Forms.MenuItem menuEvaluation;
-		private System.Windows.Forms.RadioButton radioButtonScaleParameterYes;
-		private System.Windows.Forms.ComboBox comboBoxSubjectsOpt;
-		private System.Windows.Forms.TextBox deltaTime;
-		private System.Windows.Forms.ComboBox comboBoxPrintIteration;
-		private System.Windows.Forms.TextBox simplexParameter;
-		private System.Windows.Forms.TextBox maximumIteration;
-		private System.Windows.Forms.TextBox convergenceTolerance;
-		private System.Windows.Forms.TextBox projectLocation;
-		private System.Windows.Forms.TextBox projectName;
-		private System.Windows.Forms.MenuItem menuOptimization;
-		private System.Windows.Forms.TextBox totalNumberOfSample;
-		private System.Windows.Forms.MenuItem menuItemSaveProjectAs;
-		private System.Windows.Forms.ComboBox comboBoxModelLibrary;
-		private System.Windows.Forms.ComboBox comboBoxDose;
-		private d1vector doseVector;
-		private System.Windows.Forms.GroupBox groupBoxDoseRegimen;
-		private System.Windows.Forms.TextBox doseValue;
-		private System.Windows.Forms.GroupBox groupBoxVariablesAnalytic;
-		private System.Windows.Forms.GroupBox groupBoxParametersAnalytical;
-		private System.Windows.Forms.ComboBox comboBoxAnalyticModelsReel;
-		private System.Windows.Forms.Label labelWarningEquaDiffParametersMissing;
-		private System.Windows.Forms.RadioButton radioButtonModelLibrary;
-		private System.Windows.Forms.RadioButton radioButtonModelUserDefined;
-		private System.Windows.Forms.Button buttonEditModel;
-		private System.Windows.Forms.RadioButton radioDifferential;
-		private System.Windows.Forms.RadioButton radioAnalytical;
-		private System.Windows.Forms.Panel panelModelDose;
-		private System.Windows.Forms.RadioButton radioButtonOutputPDF;
-		private System.Windows.Forms.RadioButton radioButtonOutputGS;
-		private System.Windows.Forms.Timer timerLinux;
-		private System.Windows.Forms.CheckBox checkBoxIdenticalLowerUpperSamplingTimes;
-		private System.Windows.Forms.TextBox ModelNumberOfResponses;
-		private d2vector numberOfSubject;
-		private System.Windows.Forms.CheckBox checkBoxLogX;
-		private System.Windows.Forms.TextBox textBoxYAxisTitle;
-		private System.Windows.Forms.TextBox graphYTo;
-		private System.Windows.Forms.TextBox graphYFrom;
-		private System.Windows.Forms.CheckBox checkBoxLogY;
-		private System.Windows.Forms.ComboBox comboBoxGraphResponse;
-		private System.Windows.Forms.CheckBox checkBoxIdenticalDesign;
-		private GlacialComponents.Controls.GlacialList listViewModelParameters;
-		private System.Windows.Forms.RadioButton radioMultipleDoses;
-		private System.Windows.Forms.RadioButton radioSimpleDose;
-		private System.Windows.Forms.RadioButton radioSteadyState;
-		private System.Windows.Forms.RadioButton radioButtonPDModelOnly;
-		private System.Windows.Forms.ComboBox comboBoxAnalyticModelsReelPD;
-		private System.Windows.Forms.TextBox textBoxXAxisTitle;
-		private System.Windows.Forms.ComboBox comboBoxOptimizationFedorovResponse;
-		private d2vector fedorovSamplingWindowPoints;
-		private System.Windows.Forms.TextBox fedorovMinSamplingTime;
-		private System.Windows.Forms.TextBox fedorovMaxSamplingTime;
-		private d2vector fedorovSamplingTime;
-		private System.Windows.Forms.TextBox graphXTo;
-		private System.Windows.Forms.TextBox graphXFrom;
-		private System.Windows.Forms.OpenFileDialog open;
-		private string currentProject;
-		private System.Collections.ArrayList models;
-		private Model customModel;
-		private bool linuxTrick;
-
-		private System.Collections.Hashtable listeParameter;
-		private System.Collections.Hashtable parameterResponses;
-		private System.Collections.Hashtable DesignResponses;
-		private System.Collections.Hashtable listeIntervalsVectorSamplingTime;
-
-		private System.Collections.Hashtable listeFedorov;
-		private System.Collections.Hashtable listeGraph;
-
-		public static string version;
-
-		/// <summary>
-		/// Falls back to a single response when no analytic model is selected.
-		/// </summary>
-		private int NumberOfResponses {
-			get {
-				if (((Model)comboBoxAnalyticModelsReel.SelectedItem) != null)
-					return ((Model)comboBoxAnalyticModelsReel.SelectedItem).Library.NumberOfResponses;
-				return 1;
-			}
-		}
-
-		#endregion
 		/// <summary>
 		/// Programme principal du programme
 		/// </summary>
@@ -137,7 +28,7 @@ namespace PFIM
 		{
 			mainTab.Appearance = TabAppearance.FlatButtons ;
 			mainTab.Appearance = TabAppearance.Normal ;
-			if (LinuxHelper.IsUnix) {
+			if (LinuxHelper.IsUnix && mainTab.SelectedTab != null) {
 				foreach (Control control in mainTab.SelectedTab.Controls) {
 					control.Invalidate();
 					control.Refresh();

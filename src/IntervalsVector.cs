@@ -9,7 +9,7 @@ namespace PFIM
 	/// <summary>
 	/// Summary description for IntervalsVector.
 	/// </summary>
-	public class IntervalsVector : System.Windows.Forms.UserControl
+	public class IntervalsVector : System.Windows.Forms.UserControl, IVectorInterval
 	{
 		public delegate void OnVectorChange(object sender);
 		public event OnVectorChange events;
