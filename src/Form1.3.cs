@@ -573,6 +573,7 @@ namespace PFIM
 						{
 							if(read.IndexOf("0")>0)radioButtonOutputGS.Checked=true;
 							if(read.IndexOf("1")>0)radioButtonOutputPDF.Checked=true;
+							if(read.IndexOf("2")>0)radioButton1.Checked=true;
 						}
 						Console.WriteLine(currentField + "<" + read);
 					}

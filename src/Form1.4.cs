@@ -149,7 +149,7 @@ namespace PFIM
 		private void comboBoxAnalyticModelsReel_SelectedIndexChanged(object sender, System.EventArgs e) {
 			comboBoxModelLibrary.Text = comboBoxAnalyticModelsReel.Text;
 			
-			if ((comboBoxModelLibrary.SelectedItem as Model).Type==ModelType.Custom) {
+			if (comboBoxModelLibrary.SelectedItem != null && (comboBoxModelLibrary.SelectedItem as Model).Type==ModelType.Custom) {
 				radioSteadyState.Visible = false;
 				radioMultipleDoses.Visible = false;
 				radioSimpleDose.Visible = false;
@@ -355,7 +355,7 @@ namespace PFIM
 			// Saved first so the engine works on the current project files.
 			SaveProject();
 			if (LinuxHelper.IsUnix) {
-				EvaluationLinux(execTypes.Evaluation,option);
+				EvaluationWindows(execTypes.Evaluation,option);
 			}
 			else EvaluationWindows(execTypes.Evaluation,option);
 			

@@ -473,8 +473,8 @@ namespace PFIM
 
                     }
                 }
-                // This branch handles a custom model with two or more responses. Here the variable
-                // list is written twice per response: once inside form<letter> and again after it.
+                // This branch handles a custom model with two or more responses: form<letter> takes
+                // element [[i+1]] of the model call, and tf the element after the last response.
                 if ((!radioDifferential.Checked)  && (customModel != null ) &&  (NumberOfResponses >= 2))  // custom model several responses
                 {
                     StreamReader sr = new StreamReader(projectLocation.Text + modelFile.Text);
@@ -567,7 +567,7 @@ namespace PFIM
                                 }
                             }
                         }
-                        if (NumberOfResponses >= 2)
+                        if (NumberOfResponses >= 2 && customModel == null)
                         {
                             f = true;
                             foreach (Control ie in groupBoxVariablesAnalytic.Controls)

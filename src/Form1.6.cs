@@ -635,7 +635,10 @@ using System.Resources;
 			startInfo.UseShellExecute = false;
 			
 			startInfo.Arguments ="\""+projectLocation.Text+modelFile.Text+"\"";
-			startInfo.FileName = "notepad.exe";
+			if (LinuxHelper.IsUnix)
+				startInfo.FileName = RConsole.LinuxTextEditor;
+			else
+				startInfo.FileName = "notepad.exe";
 			startInfo.RedirectStandardError = true;
 			startInfo.RedirectStandardInput = true;
 			startInfo.RedirectStandardOutput = true;

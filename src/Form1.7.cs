@@ -73,7 +73,7 @@ namespace PFIM
       SaveProject();
       if (LinuxHelper.IsUnix)
       {
-        EvaluationLinux(execTypes.Optimization,option);
+        EvaluationWindows(execTypes.Optimization,option);
       }
       else
         EvaluationWindows(execTypes.Optimization,option);
@@ -403,7 +403,7 @@ namespace PFIM
       comboBoxOptimizationSimplexResponse.Visible = false;
       comboBoxOptimizationFedorovResponse.Visible = false;
       comboBoxGraphResponse.Visible = false;
-      comboBoxDesignResponse.SelectedItem = 1;
+      comboBoxDesignResponse.SelectedItem = "Response 1";
 			comboBoxOptimizationSimplexResponse_SelectedIndexChanged(null,null);
 			comboBoxDesignResponse_SelectedIndexChanged(null,null);
 			comboBoxOptimizationFedorovResponse_SelectedIndexChanged(null,null);
@@ -714,7 +714,7 @@ namespace PFIM
         comboBoxOptimizationSimplexResponse.Visible = false;
         comboBoxOptimizationFedorovResponse.Visible = false;
         comboBoxGraphResponse.Visible = false;
-        comboBoxDesignResponse.SelectedItem = 1;
+        comboBoxDesignResponse.SelectedItem = "Response 1";
 
       }
 	  ModelNumberOfResponses_TextChanged(null, null);

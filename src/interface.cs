@@ -509,7 +509,7 @@ namespace PFIM
 					sw.WriteLine( "create_formED("+(string)ode[0]+"," +(string)ode[1]+",nameFolder=directory,dose="+(string)ode[2]+",tau="+(string)ode[3]+",TInf="+(string)ode[4]+",nameFile=\"model\",dirsep=\"\\\\\") ");
 				}
 				
-                sw.WriteLine("PFIM<-function(model.file=\"Stdin.pfim\") {\t\t      ");
+                sw.WriteLine("PFIM<-function(model.file=\"stdin.pfim\") {\t\t      ");
                 sw.WriteLine("   under.unix<-!(version$os=='Microsoft Windows' ||");
                 sw.WriteLine("      version$os=='Win32' || version$os=='mingw32')");
                 sw.WriteLine("   dirsep<-ifelse(under.unix,\"/\",\"\\\\\")");
@@ -548,9 +548,7 @@ namespace PFIM
 				sw.WriteLine("     } else ");
 				sw.WriteLine("     {");
 				sw.WriteLine("        if (algo.option==\"FW\") {");
-				// This path joins with a hard-coded backslash instead of dirsep, so it only
-				// resolves on Windows.
-				sw.WriteLine("            source(paste(directory.program,\"\\\\algofedorov.simu.r\",sep=\"\"))");
+				sw.WriteLine("            source(paste(directory.program,dirsep,\"algofedorov.simu.r\",sep=\"\"))");
 				sw.WriteLine("            out.fedorov(modelfile=model.file,directory=directory,");
 				sw.WriteLine("               directory.program=directory.program)");
 				sw.WriteLine("        } ");
