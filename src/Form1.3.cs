@@ -474,7 +474,7 @@ namespace PFIM
 							// nmaxpts clears the min box. So when both appear for a response,
 							// nminpts must follow nmaxpts for its value to stay.
 							fedorovMinSamplingTime.Text="";
-							fedorovMaxSamplingTime.Text = read;
+							fedorovMaxSamplingTime.Text = ExtractValue(read);
 							comboBoxOptimizationFedorovResponse.Text = "Response 1";
 						}
 						if(currentField.StartsWith("nminpts"))
@@ -489,7 +489,7 @@ namespace PFIM
 							indice++;
 							comboBoxOptimizationFedorovResponse.Text = "Response " + indice;
 							comboBoxOptimizationFedorovResponse_SelectedIndexChanged(null,null);
-							fedorovMinSamplingTime.Text= read;
+							fedorovMinSamplingTime.Text= ExtractValue(read);
 							comboBoxOptimizationFedorovResponse.Text = "Response 1";
 						}
 						if(currentField=="graph.logical"){

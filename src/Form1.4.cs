@@ -318,6 +318,7 @@ namespace PFIM
 		}
 		private void fedorovMinSamplingTime_TextChanged(object sender, System.EventArgs e) {
 			fedorovSamplingWindowPoints.Enabled = true;
+			fedorovSamplingTimeChange(sender);
 			if (fedorovMinSamplingTime.Text=="") return;
 			try {
 				// The value is parsed only to check it, using the current culture, and then
@@ -329,6 +330,7 @@ namespace PFIM
 			}
 		}
 		private void fedorovMaxSamplingTime_TextChanged(object sender, System.EventArgs e) {
+			fedorovSamplingTimeChange(sender);
 			if (fedorovMaxSamplingTime.Text=="") return;
 			try {
 				double f = Convert.ToDouble(fedorovMaxSamplingTime.Text);

@@ -118,11 +118,11 @@ namespace PFIM
         // Saves to the current location before copying, so the copied files hold the latest edits.
         SaveProject();
 
-        // Only stdin.pfim and model.r are carried to the new folder, and each only if it exists.
+        // Only stdin.pfim and the model file are carried to the new folder, and each only if it exists.
         if (System.IO.File.Exists(projectLocation.Text+"stdin.pfim"))
           System.IO.File.Copy(projectLocation.Text+"stdin.pfim", dlg.SelectedPath + "\\stdin.pfim", true);
-        if (System.IO.File.Exists(projectLocation.Text+"model.r"))
-          System.IO.File.Copy(projectLocation.Text+"model.r", dlg.SelectedPath + "\\model.r", true);
+        if (System.IO.File.Exists(projectLocation.Text+modelFile.Text))
+          System.IO.File.Copy(projectLocation.Text+modelFile.Text, dlg.SelectedPath + "\\" + modelFile.Text, true);
 
         // The location changes only after the copies, so later saves go to the new folder.
         projectLocation.Text=dlg.SelectedPath + "/";

@@ -53,6 +53,30 @@ namespace PFIM.Tests
 			return dir;
 		}
 
+		/// <summary>
+		/// Answers the next file or folder dialog that the program opens: sets its path and
+		/// presses OK, as a user would.
+		/// </summary>
+		public static void AnswerDialog(string property, string path)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form open in Application.OpenForms)
+				{
+					FieldInfo owner = open.GetType().GetField("owner", All);
+					if (owner == null) continue;
+					timer.Stop();
+					object dialog = owner.GetValue(open);
+					dialog.GetType().GetProperty(property).SetValue(dialog, path, null);
+					open.DialogResult = DialogResult.OK;
+					return;
+				}
+			};
+			timer.Start();
+		}
+
 		public static string ExeFolder
 		{
 			get { return Path.GetDirectoryName(typeof(Form1).Assembly.Location); }
