@@ -1424,6 +1424,7 @@ namespace PFIM {
             // 
             // radioButtonUseScaleParameterNo
             // 
+            this.radioButtonUseScaleParameterNo.AutoCheck = false;
             this.radioButtonUseScaleParameterNo.Location = new System.Drawing.Point(376, 200);
             this.radioButtonUseScaleParameterNo.Name = "radioButtonUseScaleParameterNo";
             this.radioButtonUseScaleParameterNo.Size = new System.Drawing.Size(48, 16);
@@ -1443,6 +1444,7 @@ namespace PFIM {
             // 
             // radioButtonScaleParameterYes
             // 
+            this.radioButtonScaleParameterYes.AutoCheck = false;
             this.radioButtonScaleParameterYes.Location = new System.Drawing.Point(328, 200);
             this.radioButtonScaleParameterYes.Name = "radioButtonScaleParameterYes";
             this.radioButtonScaleParameterYes.Size = new System.Drawing.Size(48, 16);

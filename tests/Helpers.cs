@@ -77,6 +77,54 @@ namespace PFIM.Tests
 			timer.Start();
 		}
 
+		/// <summary>
+		/// Runs Run > Evaluation or Run > Optimization as the menu does, and waits until the
+		/// console has shown R's output; gives the output file.
+		/// </summary>
+		public static string Run(Form1 form, string menu, int option)
+		{
+			File.Delete(Path.Combine(Get<TextBox>(form, "projectLocation").Text, Get<TextBox>(form, "outputFileName").Text));
+			Call(form, menu, option);
+			DateTime end = DateTime.Now.AddMinutes(5);
+			while (!Array.Exists(OpenConsoles(), f => f.Text == "Output" && form.Enabled))
+			{
+				Assert.True(DateTime.Now < end, "R did not end");
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+			foreach (Form console in OpenConsoles()) console.Close();
+			return File.ReadAllText(Path.Combine(Get<TextBox>(form, "projectLocation").Text, Get<TextBox>(form, "outputFileName").Text));
+		}
+
+		static Form[] OpenConsoles()
+		{
+			System.Collections.Generic.List<Form> list = new System.Collections.Generic.List<Form>();
+			foreach (Form f in Application.OpenForms) if (f is RConsole) list.Add(f);
+			return list.ToArray();
+		}
+
+		/// <summary>A copy of a project of tests/data (or of the shipped examples) in a new folder.</summary>
+		public static string Project(string folder, string name)
+		{
+			string dir = NewFolder();
+			foreach (string file in Directory.GetFiles(Path.Combine(ExeFolder, folder, name)))
+				File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+			return Path.Combine(dir, "stdin.pfim");
+		}
+
+		/// <summary>The numbers of a row of the report's table of standard errors.</summary>
+		public static double[] Row(string report, string name)
+		{
+			int start = report.LastIndexOf("Standard errors:");
+			foreach (string line in report.Substring(Math.Max(start, 0)).Split('\n'))
+			{
+				string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				if (words.Length == 4 && words[0] == name)
+					return Array.ConvertAll(new[] { words[1], words[2], words[3] }, w => double.Parse(w, System.Globalization.CultureInfo.InvariantCulture));
+			}
+			throw new Exception(name + " is not in the report:\n" + report);
+		}
+
 		public static string ExeFolder
 		{
 			get { return Path.GetDirectoryName(typeof(Form1).Assembly.Location); }
