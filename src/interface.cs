@@ -270,7 +270,7 @@ namespace PFIM
 			
 			string current="";
 			Object [] tmp = new Object[2];tmp[0] =0;tmp[1] =false;Safe(tmp);
-			RConsole_Resize(null,null);
+			Invoke(new EventHandler(RConsole_Resize), new object[] { null, EventArgs.Empty });
 
 			tmp = new Object[1];tmp[0] =2;Safe(tmp);
 			tmp = new Object[1];tmp[0] =3;Safe(tmp);
@@ -349,12 +349,7 @@ namespace PFIM
 				string execresult = s.StandardOutput.ReadToEnd();
                 if (LinuxHelper.IsUnix)
                 {
-                    string[] R = execresult.Split('\n');
-
-                    foreach (string line in R)
-                    {
-                        listResults.Items.Add(line);
-                    }
+                    tmp = new Object[2]; tmp[0] = 5; tmp[1] = execresult.Split('\n'); Safe(tmp);
                 }
                 else
                 {
@@ -382,10 +377,7 @@ namespace PFIM
                     }
                 }
 
-                if (File.Exists(sourcePath +"Rplots."+form.GraphFormatExtension()))
-					buttonShowGraph.Enabled =true;
-				else
-					buttonShowGraph.Enabled =false;
+                tmp = new Object[2]; tmp[0] = 6; tmp[1] = File.Exists(sourcePath +"Rplots."+form.GraphFormatExtension()); Safe(tmp);
 
                 if (error != "")
                 {
@@ -647,8 +639,8 @@ namespace PFIM
 
 		/// <summary>
 		/// param[0] selects the action: 0 enables the main form, 1 sets the title, 2 invalidates, 3
-		/// updates, and 4 appends text to the output box. param[1] carries the value where one is
-		/// needed.
+		/// updates, 4 appends text to the output box, 5 adds lines to the output list and 6
+		/// enables the graph button. param[1] carries the value where one is needed.
 		/// </summary>
 		private void Safe(object[] param)
 		{
@@ -675,6 +667,12 @@ namespace PFIM
 						break;
 					case 4:
 						result.Text += (string)param[1];
+						break;
+					case 5:
+						listResults.Items.AddRange((string[])param[1]);
+						break;
+					case 6:
+						buttonShowGraph.Enabled = (bool)param[1];
 						break;
 				}
 			}
