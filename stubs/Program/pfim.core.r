@@ -71,7 +71,7 @@ pfim.solve<-function(theta,env,times,g)
   hmax<-pfim.get("Hmax",Inf)
   if (!is.finite(hmax)) hmax<-0
   if (length(all)==1) out<-matrix(c(t0,y0),nrow=1)
-  else out<-lsoda(y0,all,function(t,y,p) pfim.get("formED")(t,y,p),theta,
+  else out<-lsoda(y0,all,pfim.get("formED"),theta,
     rtol=pfim.get("RtolEQ",1e-6),atol=pfim.get("AtolEQ",1e-6),hmax=hmax)
   cmpt<-pfim.get("cmpt.of.interest",1)
   scale<-pfim.get("scale",1)
@@ -108,9 +108,9 @@ pfim.fisher<-function(times,dose,g=1)
   si<-sapply(pfim.letters(),function(R) pfim.get(paste("sig.inter",R,sep=""),0))[resp]
   ss<-sapply(pfim.letters(),function(R) pfim.get(paste("sig.slope",R,sep=""),0))[resp]
   m<-function(b) unlist(pfim.predict(b,times,dose,g))
-  X<-function(b) jacobian(m,b)
+  X<-function(b,r=4) jacobian(m,b,method.args=list(r=r))
   Zof<-function(b,x) if (trand==2) x%*%diag(b,length(b)) else x
-  Vof<-function(b,x=X(b),f=m(b)) { Z<-Zof(b,x); Z%*%omega%*%t(Z)+diag((si+ss*f)^2,length(f)) }
+  Vof<-function(b,x=X(b,2),f=m(b)) { Z<-Zof(b,x); Z%*%omega%*%t(Z)+diag((si+ss*f)^2,length(f)) }
   f<-m(beta)
   x<-X(beta)
   Z<-Zof(beta,x)
@@ -136,7 +136,7 @@ pfim.fisher<-function(times,dose,g=1)
   for (k in seq_len(L)) for (l in seq_len(L)) Fm[P+k,P+l]<-tr(dVl[[k]],dVl[[l]])
   if (pfim.get("option",1)==2)
   {
-    dV<-jacobian(function(b) as.vector(Vof(b)),beta)
+    dV<-jacobian(function(b) as.vector(Vof(b)),beta,method.args=list(r=2))
     dVb<-lapply(1:P,function(k) matrix(dV[,k],nrow(V)))
     for (k in 1:P)
     {
