@@ -185,7 +185,7 @@ pfim.report<-function(design,M,title="Evaluation",N=pfim.subjects(design))
   for (g in seq_along(design$dose))
   {
     times<-sapply(seq_along(design$prot),function(r)
-      paste("response ",pfim.letters()[r],": c(",paste(design$prot[[r]][[g]],collapse=", "),")",sep=""))
+      paste("response ",pfim.letters()[r],": c(",paste(signif(design$prot[[r]][[g]],6),collapse=", "),")",sep=""))
     out<-c(out,paste("  group ",g,": ",paste(times,collapse="; "),"; subjects ",fmt(N[g]),
       "; dose ",design$dose[g],sep=""))
   }
