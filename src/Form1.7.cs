@@ -54,7 +54,7 @@ namespace PFIM
 
     private void menuItemCompleteFisherMatrix_Click(object sender, System.EventArgs e)
     {
-      // Passes option 2 on to EvaluationLinux/EvaluationWindows; the other two menu items pass 1.
+      // Passes option 2 on to EvaluationWindows; the other two menu items pass 1.
       Optimization(2);
     }
 
