@@ -2,6 +2,8 @@
 # the concentration for the parameters, the dose "dose", and tf the time up to which it holds.
 # NAME: single dose; NAME_md: N doses every tau (sum over the doses given so far);
 # NAME_ss: steady state with a dose every tau (the periodic limit).
+# A model written as differential equations (its block marked ODE) returns instead the
+# function formED(t,y,p) of the system: p the parameters in their order, the concentration state 1.
 
 #$Model definition
 #$ V, k
@@ -60,4 +62,20 @@ oral_1cpt_ss<-function(tau)
   form<-substitute(dose*ka/(V*(ka-k))*(exp(-k*(t%%TAU))/(1-exp(-k*TAU))-exp(-ka*(t%%TAU))/(1-exp(-ka*TAU))),
     list(TAU=tau))
   return(list(form,Inf))
+}
+
+#$Model definition ODE
+#$ V, k
+#$ dose, TInf
+infusion_1cpt_ode<-function(dose, TInf)
+{
+  force(dose)
+  force(TInf)
+  formED<-function(t,y,p)
+  {
+    V<-p[1]
+    k<-p[2]
+    list(c(ifelse(t<TInf,dose/TInf,0)/V-k*y[1]))
+  }
+  return(formED)
 }

@@ -325,6 +325,7 @@ namespace PFIM
 								radioButtonDiffInitialCondition.Checked = true;
 							}
 						}
+						if(currentField=="time.condinit")equaDiffInitialTime.Text = ExtractValue(read);
 						if(currentField=="condinit")
 						{
 							string cond = read.Replace("expression","list");

@@ -498,7 +498,7 @@ namespace PFIM
                     sw.WriteLine("source(\"" + current2 + "libraryofmodels/CreateModel_PKPDdesign.r\") "); 
 					// The ode entries are pasted into the R call as-is, so each must already be
 					// valid R expression text.
-					sw.WriteLine( "create_formED("+(string)ode[0]+"," +(string)ode[1]+",nameFolder=directory,dose="+(string)ode[2]+",tau="+(string)ode[3]+",TInf="+(string)ode[4]+",nameFile=\"model\",dirsep=\"\\\\\") ");
+					sw.WriteLine( "create_formED("+(string)ode[0]+"," +(string)ode[1]+",nameFolder=directory,dose="+(string)ode[2]+",tau="+(string)ode[3]+",TInf="+(string)ode[4]+",nameFile=\"model\",dirsep=dirsep) ");
 				}
 				
                 sw.WriteLine("PFIM<-function(model.file=\"stdin.pfim\") {\t\t      ");

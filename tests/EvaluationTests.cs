@@ -117,6 +117,21 @@ namespace PFIM.Tests
 		}
 
 		[Fact]
+		public void ODELibraryModelWithAPKPDModelMatchesTheAnalyticInfusion()
+		{
+			// Infusion over 2 h solved as a differential equation, with the Emax effect of its
+			// concentration as the second response; the numbers are those of the analytic solution.
+			string model;
+			string report = Evaluate("odepkpd", 1, out model);
+			AssertSE(report, "V", 10, 0.606268);
+			AssertSE(report, "Emax", 30, 19.9804);
+			AssertSE(report, "C50", 2, 3.30274);
+			AssertSE(report, "omega2_C50", 0.2, 0.108159);
+			AssertSE(report, "sig.interB", 2, 0.212627);
+			Assert.Contains("formPK<-infusion_1cpt_ode(dose=200, TInf=2)", model);
+		}
+
+		[Fact]
 		public void UserODEModelMatchesItsAnalyticSolution()
 		{
 			// The example's oral one-compartment model written as differential equations.

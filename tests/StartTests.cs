@@ -22,7 +22,7 @@ namespace PFIM.Tests
 				Assert.Contains("oral_1cpt", pk.Items.Cast<object>());
 				Assert.Contains("iv_bolus_1cpt", pk.Items.Cast<object>());
 				ComboBox library = F.Get<ComboBox>(form, "comboBoxModelLibrary");
-				Assert.Equal(10, library.Items.Count);
+				Assert.Equal(11, library.Items.Count);
 				string examples = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PFIM Interface 3.1", "Examples");
 				Assert.NotEmpty(Directory.GetFiles(examples, "*.pfim", SearchOption.AllDirectories));
 			}

@@ -73,7 +73,9 @@ pfim.solve<-function(theta,env,times,g)
   if (length(all)==1) out<-matrix(c(t0,y0),nrow=1)
   else out<-lsoda(y0,all,pfim.get("formED"),theta,
     rtol=pfim.get("RtolEQ",1e-6),atol=pfim.get("AtolEQ",1e-6),hmax=hmax)
-  cmpt<-pfim.get("cmpt.of.interest",1)
+  # Response r is state cmpt.of.interest[r]; unset, it is output column r: the states, then the
+  # extra outputs that formED returns after the derivatives.
+  cmpt<-pfim.get("cmpt.of.interest",seq_along(times))
   scale<-pfim.get("scale",1)
   lapply(seq_along(times),function(r)
   {
@@ -108,9 +110,9 @@ pfim.fisher<-function(times,dose,g=1)
   si<-sapply(pfim.letters(),function(R) pfim.get(paste("sig.inter",R,sep=""),0))[resp]
   ss<-sapply(pfim.letters(),function(R) pfim.get(paste("sig.slope",R,sep=""),0))[resp]
   m<-function(b) unlist(pfim.predict(b,times,dose,g))
-  X<-function(b,r=4) jacobian(m,b,method.args=list(r=r))
+  X<-function(b,r=4,d=1e-4) jacobian(m,b,method.args=list(r=r,d=d))
   Zof<-function(b,x) if (trand==2) x%*%diag(b,length(b)) else x
-  Vof<-function(b,x=X(b,2),f=m(b)) { Z<-Zof(b,x); Z%*%omega%*%t(Z)+diag((si+ss*f)^2,length(f)) }
+  Vof<-function(b,x=X(b,2,1e-2),f=m(b)) { Z<-Zof(b,x); Z%*%omega%*%t(Z)+diag((si+ss*f)^2,length(f)) }
   f<-m(beta)
   x<-X(beta)
   Z<-Zof(beta,x)
@@ -136,7 +138,9 @@ pfim.fisher<-function(times,dose,g=1)
   for (k in seq_len(L)) for (l in seq_len(L)) Fm[P+k,P+l]<-tr(dVl[[k]],dVl[[l]])
   if (pfim.get("option",1)==2)
   {
-    dV<-jacobian(function(b) as.vector(Vof(b)),beta,method.args=list(r=2))
+    # wide steps: these nested derivatives of a differential-equation solution would magnify
+    # its solver's error
+    dV<-jacobian(function(b) as.vector(Vof(b)),beta,method.args=list(r=2,d=1e-2))
     dVb<-lapply(1:P,function(k) matrix(dV[,k],nrow(V)))
     for (k in 1:P)
     {
