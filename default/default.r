@@ -11,6 +11,10 @@ modelform<-"AF"
 
 output<-"stdout.r";
 
+parameters<-c()
+beta<-c()
+omega<-diag(c())
+
 identical.times<-F
 
 sig.interA<-0
@@ -19,11 +23,16 @@ sig.slopeA<-0
 Trand<-2;
 
 subjects.input<-1
+Ntot<-
+subjects<-c()
 
 dose.identical<-T
+dose<-
 
 time.condinit<-0
 condinit.identical<-T
+condinit<-expression()
+cmpt.of.interest<-
 RtolEQ<-1e-6
 AtolEQ<-1e-6
 Hmax<-Inf

@@ -139,6 +139,7 @@ namespace PFIM
 				listeIntervalsVectorSamplingTime = new Hashtable();
 				listeFedorov = new Hashtable();
 				listeGraph = new Hashtable();
+				radioButtonScaleParameterYes.Checked = false;
 				listViewModelParameters.Items.Clear();
 				foreach(string line in lines){
 					read = line;
@@ -714,7 +715,7 @@ namespace PFIM
 
 		/// <summary>
 		/// Reads the model file named in the form and registers its model as a custom model. If the
-		/// file cannot be opened, the method returns without any message.
+		/// file cannot be opened, the method returns without any message and with no custom model.
 		/// </summary>
 		public void LoadCustomModel()
 		{
@@ -724,6 +725,7 @@ namespace PFIM
 			}
 			catch(Exception)
 			{
+				customModel = null;
 				return;
 			}
 			int currentLine = 0;

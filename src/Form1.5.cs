@@ -627,10 +627,9 @@ namespace PFIM
                     }
                 }
 
-                // Unlike the analytic branches this test does not check radioDifferential, and it
-                // calls .ODE on FindModel's result without a null test. It runs whenever there is
-                // no custom model and there is one response.
-                if ((customModel == null )&& (NumberOfResponses == 1) && (FindModel(comboBoxModelLibrary.Text).ODE))  // library model unique response ODE
+                // Unlike the analytic branches this test does not check radioDifferential. It runs
+                // whenever there is no custom model, one response and an ODE library model.
+                if ((customModel == null )&& (NumberOfResponses == 1) && FindModel(comboBoxModelLibrary.Text) != null && (FindModel(comboBoxModelLibrary.Text).ODE))  // library model unique response ODE
                 {
                     StreamReader sr = new StreamReader(projectLocation.Text + modelFile.Text);
                     sw = new StreamWriter(projectLocation.Text + modelFile.Text + "w");

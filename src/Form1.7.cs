@@ -309,6 +309,7 @@ namespace PFIM
         comboBoxAnalyticModelsReel.Visible = true;
         labelPD.Visible = true;
         labelPK.Visible = true;
+        groupBoxDoseRegimen.Enabled = true;
         panel2.Visible=false;
         checkBoxIdenticalDesign.Visible = true;
       }

@@ -690,12 +690,12 @@ namespace PFIM
 	private void FillPKListALone ()
 	{
 		// Holds short names rather than models, so several PK models sharing a short name show as
-		// one entry; unlike FillPKPDList, this loop adds a repeated short name again.
+		// one entry, as in FillPKPDList.
 		comboBoxAnalyticModelsReel.Items.Clear ();
 
 		foreach (Model m in models)
 		{
-			if (m.PKPD == TypePKPD.PK)
+			if (m.PKPD == TypePKPD.PK && ! comboBoxAnalyticModelsReel.Items.Contains (m.ShortName))
 				comboBoxAnalyticModelsReel.Items.Add (m.ShortName);
 		}
 	}

@@ -83,6 +83,21 @@ namespace PFIM.Tests
 			}
 		}
 	
+		[Fact]
+		public void OpenListsEachPKModelOnce()
+		{
+			Form1 form = F.Start(F.Project("Examples", "oral_1cpt"));
+			try
+			{
+				Assert.Equal(new object[] { "iv_bolus_1cpt", "oral_1cpt", "infusion_1cpt_ode" },
+					F.Get<ComboBox>(form, "comboBoxAnalyticModelsReel").Items.Cast<object>().ToArray());
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
+
 		/// <summary>A text editor that writes the given model into the file it opens.</summary>
 		static string Editor(string dir, string model)
 		{

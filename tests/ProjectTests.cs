@@ -32,6 +32,31 @@ namespace PFIM.Tests
 			}
 		}
 	
+		[Fact]
+		public void NewProjectAfterAUserModelProjectKeepsNothingOfIt()
+		{
+			string project = F.Project("data", "ode");
+			File.WriteAllText(project, File.ReadAllText(project).Replace("Ntot<-", "Ntot<-300"));
+			string dir = F.NewFolder();
+			Form1 form = F.Start(project);
+			try
+			{
+				F.AnswerDialog("SelectedPath", dir);
+				F.Handler(form, "menuNewProject_Click");
+				F.Handler(form, "menuSave_Click");
+				string[] saved = Saved(dir).Split('\n');
+				foreach (string key in new[] { "parameters<-", "beta<-", "subjects<-", "condinit<-", "scale<-", "cmpt.of.interest<-" })
+					Assert.DoesNotContain(saved, line => line.StartsWith(key));
+				Assert.Contains("Ntot<-", saved);
+				Assert.Contains("dose<-", saved);
+				Assert.Contains("modelform<-\"AF\"", saved);
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
+
 		static string Saved(string dir)
 		{
 			string[] lines = File.ReadAllLines(Path.Combine(dir, "stdin.pfim"));
