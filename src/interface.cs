@@ -318,13 +318,10 @@ namespace PFIM
 				start.WindowStyle = ProcessWindowStyle.Maximized;
 
 				start.UseShellExecute = false;
-				// On Unix the script is passed with -f. On Windows the arguments hold an input
-				// redirection, which is not applied because no shell is involved with
-				// UseShellExecute false.
-				if (LinuxHelper.IsUnix)
-					start.Arguments = "--vanilla -f "+sourcePath +"PFIM3.0.r";
-				else
-					start.Arguments = "--vanilla < \""+sourcePath +"PFIM3.0.r\"";
+				// The script is passed with -f on both systems, quoted because the project folder
+				// may hold spaces; no shell is involved with UseShellExecute false, so an input
+				// redirection would not be applied.
+				start.Arguments = "--vanilla -f \""+sourcePath +"PFIM3.0.r\"";
 
 
                 if (LinuxHelper.IsUnix) start.FileName = path + "R";
@@ -341,12 +338,11 @@ namespace PFIM
 				start.RedirectStandardOutput = true;
                 Console.WriteLine("Start : " + start.FileName);
 				Process s = System.Diagnostics.Process.Start(start);
-				// Waiting before reading stdout can deadlock if R fills the pipe buffer. On
-				// Windows, ReadToEnd itself blocks until R exits.
-				if (LinuxHelper.IsUnix)
-				  s.WaitForExit();
-				
+				// stderr is read on its own task while stdout is read here, so neither pipe can
+				// fill and stall R; the wait comes once both are read.
+				System.Threading.Tasks.Task<string> errorRead = s.StandardError.ReadToEndAsync();
 				string execresult = s.StandardOutput.ReadToEnd();
+				s.WaitForExit();
                 if (LinuxHelper.IsUnix)
                 {
                     tmp = new Object[2]; tmp[0] = 5; tmp[1] = execresult.Split('\n'); Safe(tmp);
@@ -356,9 +352,8 @@ namespace PFIM
                     tmp = new Object[2]; tmp[0] = 4; tmp[1] = execresult; Safe(tmp);
                 }
 				
-				// stderr is read only after stdout reaches its end, so a large stderr output can
-				// stall R.
-				string error = s.StandardError.ReadToEnd();
+				string error = errorRead.Result;
+				s.Close();
 
 				if (!LinuxHelper.IsUnix)
 					File.Delete(sourcePath + "libFED.dll");
@@ -685,7 +680,7 @@ namespace PFIM
 			start.UseShellExecute = true;
 			// On Unix and for jpeg, the plot path is passed as an argument to a viewer program.
 			// Otherwise the file itself is opened with its associated application.
-			start.Arguments = sourcePath +"Rplots."+form.GraphFormatExtension();
+			start.Arguments = "\""+sourcePath +"Rplots."+form.GraphFormatExtension()+"\"";
 			if (LinuxHelper.IsUnix)
 			{
 				start.FileName = LinuxGraphicEditor;
@@ -707,7 +702,7 @@ namespace PFIM
 			ProcessStartInfo start = new ProcessStartInfo();
 			start.CreateNoWindow = true;
 			start.UseShellExecute = false;
-			start.Arguments = outputFile;
+			start.Arguments = "\""+outputFile+"\"";
 			if (LinuxHelper.IsUnix)
 				start.FileName = LinuxTextEditor;
 			else

@@ -104,6 +104,56 @@ namespace PFIM.Tests
 		}
 
 		[Fact]
+		public void ARunThatPrintsMoreThanAPipeHoldsEnds()
+		{
+			// About 80 KB on each of R's outputs at each of the model file's three sources; the
+			// lines on standard error are warnings, which the console does not show.
+			string project = F.Project("data", "user1");
+			File.AppendAllText(Path.Combine(Path.GetDirectoryName(project), "model.r"),
+				"for (i in 1:2000) { cat(\"a line of output to fill the pipe\\n\"); message(\"Warning messages: a line to fill the pipe\") }\n");
+			Form1 form = F.Start(project);
+			try
+			{
+				AssertSE(F.Run(form, "Evaluation", 2), "V", 20, 0.800647);
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void TheConsoleOpensTheOutputFileAndTheGraphInTheirViewers()
+		{
+			Form1 form = F.Start(F.Project("data", "user1"));
+			string dir = F.Get<TextBox>(form, "projectLocation").Text;
+			string text = RConsole.LinuxTextEditor, graph = RConsole.LinuxGraphicEditor;
+			try
+			{
+				RConsole.LinuxTextEditor = F.Script(dir, "text.sh", "cp \"$1\" \"" + dir + "seen.r\"");
+				RConsole.LinuxGraphicEditor = F.Script(dir, "graph.sh", "cp \"$1\" \"" + dir + "seen.pdf\"");
+				F.Run(form, "Evaluation", 1, console =>
+				{
+					F.Handler(console, "button1_Click");
+					F.Handler(console, "buttonShowGraph_Click");
+				});
+				Assert.Contains("Standard errors:", File.ReadAllText(dir + "seen.r"));
+				DateTime end = DateTime.Now.AddSeconds(30);
+				while (!File.Exists(dir + "seen.pdf"))
+				{
+					Assert.True(DateTime.Now < end, "the graph was not shown");
+					System.Threading.Thread.Sleep(50);
+				}
+			}
+			finally
+			{
+				RConsole.LinuxTextEditor = text;
+				RConsole.LinuxGraphicEditor = graph;
+				form.Dispose();
+			}
+		}
+
+		[Fact]
 		public void UserAnalyticModelWithTwoResponsesAndAVariable()
 		{
 			string model;

@@ -48,7 +48,8 @@ namespace PFIM.Tests
 
 		public static string NewFolder()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "pfim-test-" + Guid.NewGuid().ToString("N"));
+			// With a space, as the folder of the examples has.
+			string dir = Path.Combine(Path.GetTempPath(), "pfim test-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			return dir;
 		}
@@ -79,9 +80,10 @@ namespace PFIM.Tests
 
 		/// <summary>
 		/// Runs Run > Evaluation or Run > Optimization as the menu does, and waits until the
-		/// console has shown R's output; gives the output file.
+		/// console has shown R's output, then does what is asked of the console; gives the output
+		/// file.
 		/// </summary>
-		public static string Run(Form1 form, string menu, int option)
+		public static string Run(Form1 form, string menu, int option, Action<Form> console = null)
 		{
 			File.Delete(Path.Combine(Get<TextBox>(form, "projectLocation").Text, Get<TextBox>(form, "outputFileName").Text));
 			Call(form, menu, option);
@@ -92,15 +94,28 @@ namespace PFIM.Tests
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(50);
 			}
-			foreach (Form console in OpenConsoles()) console.Close();
+			foreach (Form open in OpenConsoles())
+			{
+				if (console != null) console(open);
+				open.Close();
+			}
 			return File.ReadAllText(Path.Combine(Get<TextBox>(form, "projectLocation").Text, Get<TextBox>(form, "outputFileName").Text));
 		}
 
-		static Form[] OpenConsoles()
+		public static Form[] OpenConsoles()
 		{
 			System.Collections.Generic.List<Form> list = new System.Collections.Generic.List<Form>();
 			foreach (Form f in Application.OpenForms) if (f is RConsole) list.Add(f);
 			return list.ToArray();
+		}
+
+		/// <summary>A program that runs the given shell lines on the file it is given ($1).</summary>
+		public static string Script(string dir, string name, string lines)
+		{
+			string script = Path.Combine(dir, name);
+			File.WriteAllText(script, "#!/bin/sh\n" + lines + "\n");
+			System.Diagnostics.Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
+			return script;
 		}
 
 		/// <summary>A copy of a project of tests/data (or of the shipped examples) in a new folder.</summary>

@@ -101,10 +101,7 @@ namespace PFIM.Tests
 		/// <summary>A text editor that writes the given model into the file it opens.</summary>
 		static string Editor(string dir, string model)
 		{
-			string script = Path.Combine(dir, "editor.sh");
-			File.WriteAllText(script, "#!/bin/sh\ncat '" + Path.Combine(F.ExeFolder, "data", model, "model.r") + "' > \"$1\"\n");
-			System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
-			return script;
+			return F.Script(dir, "editor.sh", "cat '" + Path.Combine(F.ExeFolder, "data", model, "model.r") + "' > \"$1\"");
 		}
 
 		[Fact]
