@@ -196,8 +196,8 @@ namespace PFIM
 		}
 
 		/// <summary>
-		/// Parses R text such as c(1,2). Each "-c" token starts a new group and only the last
-		/// non-empty group is kept, joined with "; ". For example, "c(1,2)" becomes "1; 2".
+		/// Parses R text such as c(1,2). Each "c" or "-c" token starts a new group and only the
+		/// last non-empty group is kept, joined with "; ". For example, "c(1,2)" becomes "1; 2".
 		/// </summary>
 		public void InitFromRString(string s)
 		{
@@ -206,7 +206,7 @@ namespace PFIM
 
 			for (Int32 i = 0 ; i < s2.Length ;i++)
 			{
-				if (s2[i] =="-c")
+				if (s2[i] =="-c" || s2[i] =="c")
 				{
 					if (str != "")
 						vector.Text = str;
@@ -253,8 +253,8 @@ namespace PFIM
 		
 
 		/// <summary>
-		/// Empty pieces from the split remain as 0 in the array. For example, "[1;2]" splits into
-		/// "", "1", "2", "" and gives {0,1,2,0}.
+		/// Empty or blank pieces from the split remain as 0 in the array. For example, "[1;2]"
+		/// splits into "", "1", "2", "" and gives {0,1,2,0}.
 		/// </summary>
 		public double[] ToDoubleArray()
 		{
@@ -263,7 +263,7 @@ namespace PFIM
 
 			for ( Int32 i = 0 ; i < s.Length ; i++)
 			{
-				if (s[i] != "")
+				if (s[i].Trim() != "")
 					d[i] = Convert.ToDouble(s[i]);
 			}
 
@@ -327,8 +327,8 @@ namespace PFIM
             }
 
             // Tokens alternate lower and upper after whitespace and brackets are dropped. With an
-            // odd count, the last index would exceed the array.
-            string [] dose = new string[list.Count/2];
+            // odd count, the last lower bound has no upper bound but still gets its slot.
+            string [] dose = new string[(list.Count + 1)/2];
 
             
 

@@ -184,7 +184,7 @@ namespace PFIM
 
 		/// <summary>
 		/// Tokens come from splitting on commas, brackets and spaces. Each "c" closes the vector
-		/// built so far, and the leading "list" token is dropped there. Example:
+		/// built so far, and the leading "list" token is dropped there and at the end. Example:
 		/// "list(c(1,2),c(3,4))" gives the items "1, 2" and "3, 4".
 		/// </summary>
 		public void InitFromRString(string s)
@@ -211,7 +211,7 @@ namespace PFIM
 						currentVector += ", " + strArray[i];
 				}
 			}
-			if( currentVector != "" )
+			if( currentVector != "" && currentVector != "list")
 				vectorsList.Items.Add( currentVector );
 			if (onListChange != null) onListChange(vectorsList);			
 		}
@@ -235,8 +235,8 @@ namespace PFIM
 		}
 
 		/// <summary>
-		/// Only the first item is examined, and an empty list gives -1. With integer division, "1,
-		/// 2" splits into 2 parts, giving 1 + 2/2 = 2.
+		/// Only the first item is examined, and an empty list gives -1. "1, 2, 3" splits into 3
+		/// parts, giving 3.
 		/// </summary>
 		public int VectorSize
 		{ 
@@ -249,7 +249,7 @@ namespace PFIM
 					string s = vectorsList.Items[0] as string;
 					string[] strArray = s.Split(new char[]{','});
 					if(strArray.Length > 0)
-						return 1 + strArray.Length / 2;
+						return strArray.Length;
 					else
 						return 0;
 				}

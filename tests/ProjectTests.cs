@@ -57,6 +57,23 @@ namespace PFIM.Tests
 			}
 		}
 
+		[Fact]
+		public void AnOlderProjectWithProtInitTakesItsSamplesPerSubject()
+		{
+			string project = F.Project("data", "user1");
+			File.WriteAllText(project, File.ReadAllText(project).Replace("Ntot<-60", "prot.init<-list(c(1, 4, 12),c(2, 24))"));
+			Form1 form = F.Start(project);
+			try
+			{
+				Assert.Equal("2", F.Get<TextBox>(form, "numberOfGroup").Text);
+				Assert.Equal("3", F.Get<TextBox>(form, "totalNumberOfSample").Text);
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
+
 		static string Saved(string dir)
 		{
 			string[] lines = File.ReadAllLines(Path.Combine(dir, "stdin.pfim"));
