@@ -71,7 +71,7 @@ namespace PFIM
 		private void menuOpenProject_Click(object sender, System.EventArgs e)
 		{
             // The form stays disabled while the dialog is open and is re-enabled whether or not a
-            // file was chosen.
+            // file was chosen, and also when Open fails.
             Enabled = false;
 			open = new OpenFileDialog () ;
 
@@ -84,7 +84,7 @@ namespace PFIM
 			if (open.ShowDialog (this) == DialogResult.OK){
 				string fileName = open.FileName ;
 				if (fileName != "") {
-					Open(fileName);
+					try { Open(fileName); } finally { Enabled = true; }
 					if (LinuxHelper.IsUnix) {
 						mainTab.Invalidate () ;
 						mainTab.Refresh () ;
@@ -253,7 +253,7 @@ namespace PFIM
 						{
 							numberOfSubject.InitFromRString(read);
 						}
-						else if(currentField.StartsWith("prot"))
+						else if(currentField.StartsWith("prot") && currentField!="prot.init")
 						{
 							string n = currentField.Substring("prot".Length);
 							int indice = (int)(n[0]);
@@ -786,10 +786,10 @@ namespace PFIM
 						MessageBox.Show("Syntax error in the '"+modelFile.Text+"' file at line "+currentLine,"Syntax error",MessageBoxButtons.OK, MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
 						break;
 					}
-					// If the file ends here, name is null and IndexOf throws, which is not caught.
+					// If the file ends here, name is null and is reported as a missing name.
 					string name = r.ReadLine();
 					currentLine++;
-					if(name.IndexOf("<-")==-1)
+					if(name == null || name.IndexOf("<-")==-1)
 					{
 						MessageBox.Show("Syntax error in the '"+modelFile.Text+"' file at line "+currentLine+"\n"+"Missing function name","Syntax error",MessageBoxButtons.OK, MessageBoxIcon.None,MessageBoxDefaultButton.Button1);
 						// The break leaves the read loop, so the reader is still closed below.

@@ -58,7 +58,7 @@ namespace PFIM
 					lineNumber++;
 					// The function name is the text before "<-". For example,
 					// "pkmodel<-function(...)" gives "pkmodel".
-					if (strFuncName.IndexOf("<-")==-1) {
+					if (strFuncName == null || strFuncName.IndexOf("<-")==-1) {
 						MessageBox.Show("Syntax error in the '"+modelFile.Text+"' file at line "+lineNumber+"\nMissing function name","Syntax error",MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
 						break;
 					} 
@@ -364,8 +364,8 @@ namespace PFIM
 		}
 
 		private void EvaluationLinux(execTypes execType,int option) {
-			String rPath = "/usr/bin";
-			RConsole console = new RConsole(this,execTypes.Evaluation,option,rPath,projectLocation.Text,projectLocation.Text+outputFileName.Text,null,NumberOfResponses);
+			String rPath = "/usr/bin/";
+			RConsole console = new RConsole(this,execType,option,rPath,projectLocation.Text,projectLocation.Text+outputFileName.Text,null,NumberOfResponses);
 
 			if (radioDifferential.Checked==false) {
 				// Query model file
@@ -433,7 +433,8 @@ namespace PFIM
 						if (i==0) finalWrite.Write("tf[["+(i+1)+"]]<-"+comboBoxModelLibrary.Text+"(");
 						else finalWrite.Write("tf[["+(i+1)+"]]<-"+comboBoxAnalyticModelsReelPD.Text+"(formA");
 					}
-					isFirst = true;
+					// After formA the first variable needs its comma too.
+					isFirst = (customModel!=null || i==0);
 					foreach(Control currC in this.groupBoxVariablesAnalytic.Controls) {
 						if (currC.Name.StartsWith("vectorvar")) {
 							if (!isFirst) finalWrite.Write(", ");
@@ -448,12 +449,13 @@ namespace PFIM
 				// Drops the trailing comma before closing the vector.
 				finalWrite.WriteLine(stringFormula.Substring(0,stringFormula.Length-1)+")");
 				finalWrite.Close();
-			}else {
-				// Only this branch shows the console and runs it on a separate thread.
-				console.Show();
-				Thread thread = new Thread(new ThreadStart(console.Run));
-				thread.Start();
+				// R reads the model file itself, so the rewritten copy replaces it.
+				File.Copy(projectLocation.Text+modelFile.Text+"w", projectLocation.Text+modelFile.Text, true);
 			}
+			// Both kinds of model show the console and run it on a separate thread.
+			console.Show();
+			Thread thread = new Thread(new ThreadStart(console.Run));
+			thread.Start();
 		}
 		string NumberOnly(string s) {
 			string ret="";

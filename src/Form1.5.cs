@@ -167,7 +167,7 @@ namespace PFIM
                     sw.Close();
                     // The copy over the script is tried up to ten times, 100 ms apart (about one
                     // second in all), because another program may still hold the file. If every
-                    // try fails, the exception is swallowed and R runs on the old script.
+                    // try fails, the error is shown and R is not started on the old script.
                     for (int j = 0; j < 10; j++)
                     {
                         Thread.Sleep(100);
@@ -175,9 +175,11 @@ namespace PFIM
                         {
                             System.IO.File.Copy(projectLocation.Text + modelFile.Text + "w", projectLocation.Text + modelFile.Text, true);
                         }
-                        catch (System.Exception)
+                        catch (System.Exception exc)
                         {
-                            continue;
+                            if (j < 9) continue;
+                            MessageBox.Show(exc.Message, Localization.error);
+                            return;
                         }
                         break;
 
@@ -293,9 +295,11 @@ namespace PFIM
                         {
                             System.IO.File.Copy(projectLocation.Text + modelFile.Text + "w", projectLocation.Text + modelFile.Text, true);
                         }
-                        catch (System.Exception)
+                        catch (System.Exception exc)
                         {
-                            continue;
+                            if (j < 9) continue;
+                            MessageBox.Show(exc.Message, Localization.error);
+                            return;
                         }
                         break;
 
@@ -465,9 +469,11 @@ namespace PFIM
                         {
                             System.IO.File.Copy(projectLocation.Text + modelFile.Text + "w", projectLocation.Text + modelFile.Text, true);
                         }
-                        catch (System.Exception)
+                        catch (System.Exception exc)
                         {
-                            continue;
+                            if (j < 9) continue;
+                            MessageBox.Show(exc.Message, Localization.error);
+                            return;
                         }
                         break;
 
@@ -618,9 +624,11 @@ namespace PFIM
                         {
                             System.IO.File.Copy(projectLocation.Text + modelFile.Text + "w", projectLocation.Text + modelFile.Text, true);
                         }
-                        catch (System.Exception)
+                        catch (System.Exception exc)
                         {
-                            continue;
+                            if (j < 9) continue;
+                            MessageBox.Show(exc.Message, Localization.error);
+                            return;
                         }
                         break;
 
@@ -687,9 +695,11 @@ namespace PFIM
                         {
                             System.IO.File.Copy(projectLocation.Text + modelFile.Text + "w", projectLocation.Text + modelFile.Text, true);
                         }
-                        catch (System.Exception)
+                        catch (System.Exception exc)
                         {
-                            continue;
+                            if (j < 9) continue;
+                            MessageBox.Show(exc.Message, Localization.error);
+                            return;
                         }
                         break;
 
@@ -701,9 +711,10 @@ namespace PFIM
                 {
                    
                     // For a combined ODE and analytic model the script is not rewritten; the two
-                    // model names plus dose, tau and TInf go to RConsole as arguments. "NA" is
-                    // kept for any of these three that has no matching variable control.
-                    args = new object[]{FindModel(comboBoxModelLibrary.Text).Name, FindModel(comboBoxAnalyticModelsReelPD.Text).Name, "NA","NA","NA"};
+                    // model names as the combo boxes give them (R reports one that is missing)
+                    // plus dose, tau and TInf go to RConsole as arguments. "NA" is kept for any
+                    // of these three that has no matching variable control.
+                    args = new object[]{comboBoxModelLibrary.Text, comboBoxAnalyticModelsReelPD.Text, "NA","NA","NA"};
                     foreach (Control ie in groupBoxVariablesAnalytic.Controls)
                     {
                         if (ie.Name.StartsWith("vectorvar"))

@@ -120,9 +120,9 @@ namespace PFIM
 
         // Only stdin.pfim and the model file are carried to the new folder, and each only if it exists.
         if (System.IO.File.Exists(projectLocation.Text+"stdin.pfim"))
-          System.IO.File.Copy(projectLocation.Text+"stdin.pfim", dlg.SelectedPath + "\\stdin.pfim", true);
+          System.IO.File.Copy(projectLocation.Text+"stdin.pfim", Path.Combine(dlg.SelectedPath, "stdin.pfim"), true);
         if (System.IO.File.Exists(projectLocation.Text+modelFile.Text))
-          System.IO.File.Copy(projectLocation.Text+modelFile.Text, dlg.SelectedPath + "\\" + modelFile.Text, true);
+          System.IO.File.Copy(projectLocation.Text+modelFile.Text, Path.Combine(dlg.SelectedPath, modelFile.Text), true);
 
         // The location changes only after the copies, so later saves go to the new folder.
         projectLocation.Text=dlg.SelectedPath + "/";
@@ -528,7 +528,7 @@ namespace PFIM
           for (int j = 0; j < 10; j++)
           {
             mat[k,j] = r.NextDouble().ToString();
-            if (k < j)
+            if (k > j)
               mat[k,j] = mat[j,k];
           }
         for (int k = 0; k < column.Length - 3; k++)

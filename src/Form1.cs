@@ -295,13 +295,13 @@ namespace PFIM
 			// loading the pfim conf for Linux communication
 			if (LinuxHelper.IsUnix) {
 				try {
-					System.IO.StreamReader f = new System.IO.StreamReader (exePath + "/pfim.conf");
 					string line = "";
+					using (System.IO.StreamReader f = new System.IO.StreamReader (exePath + "/pfim.conf"))
 					while ((line = f.ReadLine ()) != null) {
 						// Each line of pfim.conf is read as key=value, with the key matched as a
-						// substring; a line without "=" makes content[1] throw, which the catch
-						// below swallows, and the lines after it are not read.
+						// substring; a line without "=" is skipped.
 						string[] content = line.Split ('=');
+						if (content.Length < 2) continue;
 						if (content [0].IndexOf ("texteditor") >= 0)
 							RConsole.LinuxTextEditor = content [1];
 						else if (content [0].IndexOf ("graphiceditor") >= 0)
@@ -407,11 +407,10 @@ namespace PFIM
 		// loads the PK models of the library
 		private void LoadModelLibraryPK()
 		{
-			// The reader is never closed, so the file stays open until the reader is finalised.
-			System.IO.StreamReader dataFile = new System.IO.StreamReader(exePath+"libraryofmodels/LibraryPK.r");
-
+			// The reader is closed when the loop ends or returns.
 			string ligne;
 			int numLigne = 0;
+			using (System.IO.StreamReader dataFile = new System.IO.StreamReader(exePath+"libraryofmodels/LibraryPK.r"))
 			while ((ligne = dataFile.ReadLine()) != null)
 			{
 				numLigne++;
@@ -477,9 +476,9 @@ namespace PFIM
 					string function = dataFile.ReadLine();
 					numLigne++;
 					// The function line must hold an R assignment "name <- ..."; the name before
-					// "<-" becomes the model name. A missing line (end of file) throws here
-					// instead of showing this message.
-					if (function.IndexOf("<-") == -1)
+					// "<-" becomes the model name. A missing line (end of file) shows this
+					// message too.
+					if (function == null || function.IndexOf("<-") == -1)
 					{
 						System.Windows.Forms.MessageBox.Show ("Syntax error in the 'libraryModels.r' file at line " + numLigne + "\nMissing function name", "Syntax error");
 						return;
@@ -514,10 +513,9 @@ namespace PFIM
 		{
 			// Same block format as the PK library; the models are tagged PK_PD and are listed only
 			// in the full library combo box, not in the PK short-name list.
-			System.IO.StreamReader dataFile = new System.IO.StreamReader(exePath+"libraryofmodels/LibraryPD_PKPDdesign.r");
-			
 			string ligne;
 			int numLigne = 0;
+			using (System.IO.StreamReader dataFile = new System.IO.StreamReader(exePath+"libraryofmodels/LibraryPD_PKPDdesign.r"))
 			while ((ligne = dataFile.ReadLine()) != null)
 			{
 				numLigne++;
@@ -571,7 +569,7 @@ namespace PFIM
 					// line with the function
 					string function = dataFile.ReadLine();
 					numLigne++;
-					if (function.IndexOf("<-") == -1)
+					if (function == null || function.IndexOf("<-") == -1)
 					{
 						System.Windows.Forms.MessageBox.Show ("Syntax error in the 'libraryModels.r' file at line " + numLigne + "\nMissing function name", "Syntax error");
 						return;
@@ -598,10 +596,9 @@ namespace PFIM
 		{
 			// Same block format again; the models are tagged PD_PD, for designs with a PD model
 			// alone.
-			System.IO.StreamReader dataFile = new System.IO.StreamReader(exePath+"libraryofmodels/LibraryPD_PDdesign.r");
-			
 			string ligne;
 			int numLigne = 0;
+			using (System.IO.StreamReader dataFile = new System.IO.StreamReader(exePath+"libraryofmodels/LibraryPD_PDdesign.r"))
 			while ((ligne = dataFile.ReadLine()) != null)
 			{
 				numLigne++;
@@ -655,7 +652,7 @@ namespace PFIM
 					// line with the function
 					string function = dataFile.ReadLine();
 					numLigne++;
-					if (function.IndexOf("<-") == -1)
+					if (function == null || function.IndexOf("<-") == -1)
 					{
 						System.Windows.Forms.MessageBox.Show ("Syntax error in the 'libraryModels.r' file at line " + numLigne + "\nMissing function name", "Syntax error");
 						return;

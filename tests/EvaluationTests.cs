@@ -182,6 +182,32 @@ namespace PFIM.Tests
 		}
 
 		[Fact]
+		public void ODELibraryModelWithNoPKPDModelChosenLetsRSaySo()
+		{
+			Form1 form = F.Start(F.Project("data", "odepkpd"));
+			try
+			{
+				F.Get<ComboBox>(form, "comboBoxAnalyticModelsReelPD").SelectedIndex = -1;
+				F.Call(form, "Evaluation", 1);
+				Form box = null;
+				DateTime end = DateTime.Now.AddMinutes(5);
+				while (box == null)
+				{
+					Assert.True(DateTime.Now < end, "R's error was not shown");
+					Application.DoEvents();
+					foreach (Form open in Application.OpenForms) if (open.Text == Localization.error) box = open;
+				}
+				box.Invoke(new MethodInvoker(box.Close));
+				while (!form.Enabled) Application.DoEvents();
+				foreach (Form console in F.OpenConsoles()) console.Close();
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
+
+		[Fact]
 		public void UserODEModelMatchesItsAnalyticSolution()
 		{
 			// The example's oral one-compartment model written as differential equations.
