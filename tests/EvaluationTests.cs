@@ -138,12 +138,7 @@ namespace PFIM.Tests
 					F.Handler(console, "buttonShowGraph_Click");
 				});
 				Assert.Contains("Standard errors:", File.ReadAllText(dir + "seen.r"));
-				DateTime end = DateTime.Now.AddSeconds(30);
-				while (!File.Exists(dir + "seen.pdf"))
-				{
-					Assert.True(DateTime.Now < end, "the graph was not shown");
-					System.Threading.Thread.Sleep(50);
-				}
+				F.Until(() => File.Exists(dir + "seen.pdf"), "the graph was not shown");
 			}
 			finally
 			{
@@ -190,15 +185,13 @@ namespace PFIM.Tests
 				F.Get<ComboBox>(form, "comboBoxAnalyticModelsReelPD").SelectedIndex = -1;
 				F.Call(form, "Evaluation", 1);
 				Form box = null;
-				DateTime end = DateTime.Now.AddMinutes(5);
-				while (box == null)
+				F.Until(() =>
 				{
-					Assert.True(DateTime.Now < end, "R's error was not shown");
-					Application.DoEvents();
 					foreach (Form open in Application.OpenForms) if (open.Text == Localization.error) box = open;
-				}
+					return box != null;
+				}, "R's error was not shown");
 				box.Invoke(new MethodInvoker(box.Close));
-				while (!form.Enabled) Application.DoEvents();
+				F.Until(() => form.Enabled, "R did not end");
 				foreach (Form console in F.OpenConsoles()) console.Close();
 			}
 			finally

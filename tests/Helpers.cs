@@ -87,19 +87,25 @@ namespace PFIM.Tests
 		{
 			File.Delete(Path.Combine(Get<TextBox>(form, "projectLocation").Text, Get<TextBox>(form, "outputFileName").Text));
 			Call(form, menu, option);
-			DateTime end = DateTime.Now.AddMinutes(5);
-			while (!Array.Exists(OpenConsoles(), f => f.Text == "Output" && form.Enabled))
-			{
-				Assert.True(DateTime.Now < end, "R did not end");
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(50);
-			}
+			Until(() => Array.Exists(OpenConsoles(), f => f.Text == "Output" && form.Enabled), "R did not end");
 			foreach (Form open in OpenConsoles())
 			{
 				if (console != null) console(open);
 				open.Close();
 			}
 			return File.ReadAllText(Path.Combine(Get<TextBox>(form, "projectLocation").Text, Get<TextBox>(form, "outputFileName").Text));
+		}
+
+		/// <summary>Lets the forms work until done holds, for five minutes at most.</summary>
+		public static void Until(Func<bool> done, string failure)
+		{
+			DateTime end = DateTime.Now.AddMinutes(5);
+			while (!done())
+			{
+				Assert.True(DateTime.Now < end, failure);
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
 		}
 
 		public static Form[] OpenConsoles()
