@@ -45,9 +45,9 @@ namespace PFIM {
             this.comboBoxGraphResponse = new System.Windows.Forms.ComboBox();
             this.checkBoxIdenticalLowerUpperSamplingTimes = new System.Windows.Forms.CheckBox();
             this.groupBox18 = new System.Windows.Forms.GroupBox();
-            this.radioButton1 = new System.Windows.Forms.RadioButton();
-            this.radioButtonOutputGS = new System.Windows.Forms.RadioButton();
             this.radioButtonOutputPDF = new System.Windows.Forms.RadioButton();
+            this.radioButtonOutputGS = new System.Windows.Forms.RadioButton();
+            this.radioButtonOutputJPEG = new System.Windows.Forms.RadioButton();
             this.checkBoxGraph = new System.Windows.Forms.CheckBox();
             this.tabProtocol = new System.Windows.Forms.TabPage();
             this.groupBoxDoseRegimen = new System.Windows.Forms.GroupBox();
@@ -194,7 +194,7 @@ namespace PFIM {
             this.menuItem4 = new System.Windows.Forms.MenuItem();
             this.menuItemEvalBlockDiagMatrix = new System.Windows.Forms.MenuItem();
             this.menuOptimization = new System.Windows.Forms.MenuItem();
-            this.menuItemOptiBleckDiagFisher = new System.Windows.Forms.MenuItem();
+            this.menuItemOptiBlockDiagFisher = new System.Windows.Forms.MenuItem();
             this.menuItemCompleteFisherMatrix = new System.Windows.Forms.MenuItem();
             this.menuItem3 = new System.Windows.Forms.MenuItem();
             this.menuAbout = new System.Windows.Forms.MenuItem();
@@ -526,9 +526,9 @@ namespace PFIM {
             // 
             // groupBox18
             // 
-            this.groupBox18.Controls.Add(this.radioButton1);
-            this.groupBox18.Controls.Add(this.radioButtonOutputGS);
             this.groupBox18.Controls.Add(this.radioButtonOutputPDF);
+            this.groupBox18.Controls.Add(this.radioButtonOutputGS);
+            this.groupBox18.Controls.Add(this.radioButtonOutputJPEG);
             this.groupBox18.Location = new System.Drawing.Point(16, 325);
             this.groupBox18.Name = "groupBox18";
             this.groupBox18.Size = new System.Drawing.Size(624, 64);
@@ -536,13 +536,13 @@ namespace PFIM {
             this.groupBox18.TabStop = false;
             this.groupBox18.Text = "Output formats";
             // 
-            // radioButton1
+            // radioButtonOutputPDF
             // 
-            this.radioButton1.Location = new System.Drawing.Point(238, 24);
-            this.radioButton1.Name = "radioButton1";
-            this.radioButton1.Size = new System.Drawing.Size(104, 24);
-            this.radioButton1.TabIndex = 2;
-            this.radioButton1.Text = "Pdf";
+            this.radioButtonOutputPDF.Location = new System.Drawing.Point(238, 24);
+            this.radioButtonOutputPDF.Name = "radioButtonOutputPDF";
+            this.radioButtonOutputPDF.Size = new System.Drawing.Size(104, 24);
+            this.radioButtonOutputPDF.TabIndex = 2;
+            this.radioButtonOutputPDF.Text = "Pdf";
             // 
             // radioButtonOutputGS
             // 
@@ -552,15 +552,15 @@ namespace PFIM {
             this.radioButtonOutputGS.TabIndex = 1;
             this.radioButtonOutputGS.Text = "Postscript";
             // 
-            // radioButtonOutputPDF
+            // radioButtonOutputJPEG
             // 
-            this.radioButtonOutputPDF.Checked = true;
-            this.radioButtonOutputPDF.Location = new System.Drawing.Point(16, 24);
-            this.radioButtonOutputPDF.Name = "radioButtonOutputPDF";
-            this.radioButtonOutputPDF.Size = new System.Drawing.Size(104, 24);
-            this.radioButtonOutputPDF.TabIndex = 0;
-            this.radioButtonOutputPDF.TabStop = true;
-            this.radioButtonOutputPDF.Text = "JPEG";
+            this.radioButtonOutputJPEG.Checked = true;
+            this.radioButtonOutputJPEG.Location = new System.Drawing.Point(16, 24);
+            this.radioButtonOutputJPEG.Name = "radioButtonOutputJPEG";
+            this.radioButtonOutputJPEG.Size = new System.Drawing.Size(104, 24);
+            this.radioButtonOutputJPEG.TabIndex = 0;
+            this.radioButtonOutputJPEG.TabStop = true;
+            this.radioButtonOutputJPEG.Text = "JPEG";
             // 
             // checkBoxGraph
             // 
@@ -1995,16 +1995,16 @@ namespace PFIM {
             this.menuOptimization.Enabled = false;
             this.menuOptimization.Index = 1;
             this.menuOptimization.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItemOptiBleckDiagFisher,
+            this.menuItemOptiBlockDiagFisher,
             this.menuItemCompleteFisherMatrix});
             this.menuOptimization.Text = "Optimization";
             this.menuOptimization.Click += new System.EventHandler(this.menuOptimization_Click);
             // 
-            // menuItemOptiBleckDiagFisher
+            // menuItemOptiBlockDiagFisher
             // 
-            this.menuItemOptiBleckDiagFisher.Index = 0;
-            this.menuItemOptiBleckDiagFisher.Text = "Block diagonal Fisher matrix";
-            this.menuItemOptiBleckDiagFisher.Click += new System.EventHandler(this.menuItemOptiBleckDiagFisher_Click);
+            this.menuItemOptiBlockDiagFisher.Index = 0;
+            this.menuItemOptiBlockDiagFisher.Text = "Block diagonal Fisher matrix";
+            this.menuItemOptiBlockDiagFisher.Click += new System.EventHandler(this.menuItemOptiBlockDiagFisher_Click);
             // 
             // menuItemCompleteFisherMatrix
             // 

@@ -18,13 +18,13 @@ namespace PFIM
             // before anything is written or started, so the script stays unchanged.
             while (true)
             {
-                // The output extension follows the chosen radio button: GS, then PDF, and JPG when
-                // neither of those is checked. The path is the project folder text plus "Rplots",
+                // The extension follows the chosen radio button: .gs for Postscript, .pdf for
+                // JPEG, and .jpg when neither of those is checked. The path is the project folder text plus "Rplots",
                 // with no separator added, so projectLocation.Text must already end in one.
                 fileName = projectLocation.Text + "Rplots";
                 if (radioButtonOutputGS.Checked)
                     fileName += ".gs";
-                else if (radioButtonOutputPDF.Checked)
+                else if (radioButtonOutputJPEG.Checked)
                     fileName += ".pdf";
                 else
                     fileName += ".jpg";

@@ -62,7 +62,7 @@ namespace PFIM
     {
       Optimization(1);
     }
-    private void menuItemOptiBleckDiagFisher_Click(object sender, System.EventArgs e)
+    private void menuItemOptiBlockDiagFisher_Click(object sender, System.EventArgs e)
     {
       Optimization(1);
     }
@@ -252,7 +252,7 @@ namespace PFIM
     public string GraphFormatExtension() 
     {
       if (radioButtonOutputGS.Checked) return "ps";
-      else if (radioButtonOutputPDF.Checked) return "jpeg";
+      else if (radioButtonOutputJPEG.Checked) return "jpeg";
       else return "pdf";
     }
 
@@ -744,9 +744,9 @@ namespace PFIM
       if (NumberOfResponses > 1)
         FillPKPDList();
       else if (NumberOfResponses == 1 && radioButtonPDModelOnly.Checked)
-        FillPDListALone();
+        FillPDListAlone();
       else if (NumberOfResponses == 1 && radioButtonPKModelOnly.Checked )
-        FillPKListALone();
+        FillPKListAlone();
     }
 
     /// <summary>

@@ -574,8 +574,8 @@ namespace PFIM
 						if(currentField=="graphOutput")
 						{
 							if(read.IndexOf("0")>0)radioButtonOutputGS.Checked=true;
-							if(read.IndexOf("1")>0)radioButtonOutputPDF.Checked=true;
-							if(read.IndexOf("2")>0)radioButton1.Checked=true;
+							if(read.IndexOf("1")>0)radioButtonOutputJPEG.Checked=true;
+							if(read.IndexOf("2")>0)radioButtonOutputPDF.Checked=true;
 						}
 						Console.WriteLine(currentField + "<" + read);
 					}

@@ -416,7 +416,7 @@ using System.Resources;
 			comboBoxGraphResponse.Text="Response 1";
 			comboBoxGraphResponse_SelectedIndexChanged(null,null);
 			if( radioButtonOutputGS.Checked)  		sw.WriteLine("graphOutput<-0");
-			else if( radioButtonOutputPDF.Checked)  sw.WriteLine("graphOutput<-1");
+			else if( radioButtonOutputJPEG.Checked)  sw.WriteLine("graphOutput<-1");
 			else 									sw.WriteLine("graphOutput<-2");
 			if (checkBoxIdenticalLowerUpperSamplingTimes.Checked)sw.WriteLine("graph.identicaltime<-T");
 			else sw.WriteLine("graph.identicaltime<-F");

@@ -200,18 +200,18 @@ namespace PFIM
         private System.Windows.Forms.TabPage tabPageParameters;
 	private System.Windows.Forms.Panel panelModelDose;
 	private System.Windows.Forms.GroupBox groupBox18;
-	private System.Windows.Forms.RadioButton radioButtonOutputPDF;
+	private System.Windows.Forms.RadioButton radioButtonOutputJPEG;
 	private System.Windows.Forms.RadioButton radioButtonOutputGS;
 
 	private string exePath;
 	private System.Windows.Forms.Timer timerLinux;
 	private System.Windows.Forms.MenuItem menuItem3;
 	private System.Windows.Forms.MenuItem menuAbout;
-	private System.Windows.Forms.RadioButton radioButton1;
+	private System.Windows.Forms.RadioButton radioButtonOutputPDF;
 	private System.Windows.Forms.CheckBox checkBoxIdenticalLowerUpperSamplingTimes;
 	private System.Windows.Forms.MenuItem menuItem4;
 	private System.Windows.Forms.MenuItem menuItemEvalBlockDiagMatrix;
-	private System.Windows.Forms.MenuItem menuItemOptiBleckDiagFisher;
+	private System.Windows.Forms.MenuItem menuItemOptiBlockDiagFisher;
 	private System.Windows.Forms.MenuItem menuItemCompleteFisherMatrix;
         private System.Windows.Forms.TextBox ModelNumberOfResponses;
         private System.Windows.Forms.Label label29;
@@ -671,7 +671,7 @@ namespace PFIM
 			}			
 		}
         // fills the PD model combo box with the PD models
-	private void FillPDListALone ()
+	private void FillPDListAlone ()
 	{
 		// Unlike the PK lists, this combo holds Model objects, so the selected item gives the
 		// model directly.
@@ -684,7 +684,7 @@ namespace PFIM
 		}
 	}
         // fills the PK model combo box with the PK models
-	private void FillPKListALone ()
+	private void FillPKListAlone ()
 	{
 		// Holds short names rather than models, so several PK models sharing a short name show as
 		// one entry, as in FillPKPDList.

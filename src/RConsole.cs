@@ -126,7 +126,7 @@ namespace PFIM
         public string sourcePath;
         private string outputFile;
         public execTypes execType;
-        private Button button1;
+        private Button buttonViewOutput;
         private ListBox listResults;
         private RichTextBox result;
         private Form1 form;
@@ -188,7 +188,7 @@ namespace PFIM
             this.result = new System.Windows.Forms.RichTextBox();
             this.buttonClose = new System.Windows.Forms.Button();
             this.buttonShowGraph = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonViewOutput = new System.Windows.Forms.Button();
             this.listResults = new System.Windows.Forms.ListBox();
             this.SuspendLayout();
             // 
@@ -219,14 +219,14 @@ namespace PFIM
             this.buttonShowGraph.Text = "Show graph";
             this.buttonShowGraph.Click += new System.EventHandler(this.buttonShowGraph_Click);
             // 
-            // button1
+            // buttonViewOutput
             // 
-            this.button1.Location = new System.Drawing.Point(352, 296);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(104, 24);
-            this.button1.TabIndex = 3;
-            this.button1.Text = "View output file";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.buttonViewOutput.Location = new System.Drawing.Point(352, 296);
+            this.buttonViewOutput.Name = "buttonViewOutput";
+            this.buttonViewOutput.Size = new System.Drawing.Size(104, 24);
+            this.buttonViewOutput.TabIndex = 3;
+            this.buttonViewOutput.Text = "View output file";
+            this.buttonViewOutput.Click += new System.EventHandler(this.buttonViewOutput_Click);
             // 
             // listResults
             // 
@@ -240,7 +240,7 @@ namespace PFIM
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(680, 326);
             this.Controls.Add(this.listResults);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.buttonViewOutput);
             this.Controls.Add(this.buttonShowGraph);
             this.Controls.Add(this.buttonClose);
             this.Controls.Add(this.result);
@@ -696,7 +696,7 @@ namespace PFIM
 			p = System.Diagnostics.Process.Start(start);
 		}
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonViewOutput_Click(object sender, EventArgs e)
         {
             
 			ProcessStartInfo start = new ProcessStartInfo();

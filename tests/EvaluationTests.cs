@@ -134,7 +134,7 @@ namespace PFIM.Tests
 				RConsole.LinuxGraphicEditor = F.Script(dir, "graph.sh", "cp \"$1\" \"" + dir + "seen.pdf\"");
 				F.Run(form, "Evaluation", 1, console =>
 				{
-					F.Handler(console, "button1_Click");
+					F.Handler(console, "buttonViewOutput_Click");
 					F.Handler(console, "buttonShowGraph_Click");
 				});
 				Assert.Contains("Standard errors:", File.ReadAllText(dir + "seen.r"));
