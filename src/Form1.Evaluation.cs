@@ -124,19 +124,16 @@ namespace PFIM
 		/// </summary>
 		public string[] ExtractVector(string s) {
 			string[] v;
-			string s2 = s;
-			v = s2.Split(new char[]{',','(',')',';'});
+			v = s.Split(new char[]{',','(',')',';'});
 			ArrayList final = new ArrayList();
 			for(int i=0;i<v.Length;i++) {
 				if (v[i]=="c" || v[i]=="diag" || v[i]=="-c" || v[i]=="-diag" || v[i]=="-list") continue;
 				if (v[i]!="") final.Add(v[i]);
 			}
-			string[] ret = (final.ToArray(typeof(string))) as string[]; 
-			return ret;
+			return (final.ToArray(typeof(string))) as string[];
 		}
 		public string ExtractString(string s) {
-			string s2 = s;
-			string[] v = s2.Split(new char[]{'"'});
+			string[] v = s.Split(new char[]{'"'});
 			// Returns the text between the first two double quotes. The input must contain at
 			// least one quote, or the index is out of range.
 			return v[1];
@@ -247,24 +244,20 @@ namespace PFIM
 			// Elsewhere the tabs themselves are added or removed.
 			if (LinuxHelper.IsUnix) {
 				if (fedorovWynnOptimization.Checked==true) {
-					foreach(object o in tabOptimisationFedorov.Controls) {
-						Control c = (Control) o;
+					foreach(Control c in tabOptimisationFedorov.Controls) {
 						c.Enabled = true; 
 					}
 				}else {
-					foreach(object o in tabOptimisationFedorov.Controls) {
-						Control c = (Control) o;
+					foreach(Control c in tabOptimisationFedorov.Controls) {
 						c.Enabled = false; 
 					}
 				}
 				if (optimizationSimplex.Checked==true) {
-					foreach(object o in tabOptimizationSimplex.Controls) {
-						Control c = (Control) o;
+					foreach(Control c in tabOptimizationSimplex.Controls) {
 						c.Enabled = true; 
 					}
 				}else {
-					foreach(object o in tabOptimizationSimplex.Controls) {
-						Control c = (Control) o;
+					foreach(Control c in tabOptimizationSimplex.Controls) {
 						c.Enabled = false; 
 					}
 				}
@@ -356,10 +349,7 @@ namespace PFIM
 		private void Evaluation(int option) {
 			// Saved first so the engine works on the current project files.
 			SaveProject();
-			if (LinuxHelper.IsUnix) {
-				EvaluationWindows(execTypes.Evaluation,option);
-			}
-			else EvaluationWindows(execTypes.Evaluation,option);
+			EvaluationWindows(execTypes.Evaluation,option);
 			
 		}
 
@@ -402,7 +392,7 @@ namespace PFIM
 				string stringFormula = "form<-c(";
 				for(int i=0;i<NumberOfResponses;i++) {
 					// Responses are named A, B, C and so on, giving formA, formB, and so on.
-					char charForm = Convert.ToChar((Byte)('A')+i);
+					char charForm = Convert.ToChar('A'+i);
 					string globalFormAlias = ""+charForm;
 
 					if (customModel!=null) {
@@ -417,7 +407,7 @@ namespace PFIM
 					foreach(Control currC in this.groupBoxVariablesAnalytic.Controls) {
 						if (currC.Name.StartsWith("vectorvar")) {
 							if (!isFirst) finalWrite.Write(", ");
-							d1vector dd = (currC as object) as d1vector;
+							d1vector dd = currC as d1vector;
 							// N and tau are written as their raw text; all other variables go
 							// through ToRString.
 							if (currC.Name.Substring("vectorvar".Length)=="N" || currC.Name.Substring("vectorvar".Length)=="tau") finalWrite.Write(currC.Name.Substring("vectorvar".Length)+"="+dd.Vector.Text);
@@ -438,7 +428,7 @@ namespace PFIM
 					foreach(Control currC in this.groupBoxVariablesAnalytic.Controls) {
 						if (currC.Name.StartsWith("vectorvar")) {
 							if (!isFirst) finalWrite.Write(", ");
-							d1vector dd = (currC as object) as d1vector;
+							d1vector dd = currC as d1vector;
 							if (currC.Name.Substring("vectorvar".Length)=="N" || currC.Name.Substring("vectorvar".Length)=="tau") finalWrite.Write(currC.Name.Substring("vectorvar".Length)+"="+dd.Vector.Text);
 							else finalWrite.Write(currC.Name.Substring("vectorvar".Length)+"="+dd.ToRString());
 							isFirst=false;

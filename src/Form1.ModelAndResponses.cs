@@ -71,12 +71,7 @@ namespace PFIM
     {
       // Saves first so the run uses the settings currently on screen, not the last saved ones.
       SaveProject();
-      if (LinuxHelper.IsUnix)
-      {
-        EvaluationWindows(execTypes.Optimization,option);
-      }
-      else
-        EvaluationWindows(execTypes.Optimization,option);
+      EvaluationWindows(execTypes.Optimization,option);
     }
 
     private void radioButtonSeveralEquationYes_CheckedChanged(object sender, System.EventArgs e)

@@ -222,8 +222,8 @@ namespace PFIM
 							// The letter after the field name picks the response. 'A' maps to 1,
 							// so "sig.interB" gives 'B' - 'A' + 1 = 2 and stores under "Response
 							// 2".
-							int indice = (int)(n[0]);
-							indice -= (int)'A';
+							int indice = n[0];
+							indice -= 'A';
 							indice++;
 							object[] result = (object[])parameterResponses["Response "+indice];
 							// Each response entry is a two-slot array: slot 0 holds the intercept
@@ -235,8 +235,8 @@ namespace PFIM
 						else if(currentField.StartsWith("sig.slope"))
 						{
 							string n = currentField.Substring("sig.slope".Length);
-							int indice = (int)(n[0]);
-							indice -= (int)'A';
+							int indice = n[0];
+							indice -= 'A';
 							indice++;
 							object[] result = (object[])parameterResponses["Response "+indice];
 							if(result==null)parameterResponses["Response "+indice] = result = new object[2];
@@ -256,8 +256,8 @@ namespace PFIM
 						else if(currentField.StartsWith("prot") && currentField!="prot.init")
 						{
 							string n = currentField.Substring("prot".Length);
-							int indice = (int)(n[0]);
-							indice -= (int)'A';
+							int indice = n[0];
+							indice -= 'A';
 							indice++;
 							DesignResponses["Response "+indice]=read;
 						}
@@ -389,8 +389,8 @@ namespace PFIM
 						if(currentField.StartsWith("inter"))
 						{
 							string n = currentField.Substring("inter".Length);
-							int indice = (int)(n[0]);
-							indice -= (int)'A';
+							int indice = n[0];
+							indice -= 'A';
 							indice++;
 							string inter="";
 							read = read.Replace("-list(", "");
@@ -425,7 +425,6 @@ namespace PFIM
 						if(currentField=="simplex.parameter")simplexParameter.Text = ExtractValue(read);
 						if(currentField=="Max.iter")maximumIteration.Text = ExtractValue(read);
 						if(currentField=="Rctol")convergenceTolerance.Text = ExtractValue(read);
-						if(currentField=="Rctol")convergenceTolerance.Text = ExtractValue(read);
 						if(currentField.StartsWith("sampwin"))
 						{
 							string n = currentField.Substring("sampwin".Length);
@@ -434,8 +433,8 @@ namespace PFIM
 							int indice = 0;
 							if( n.Length > 0 )
 							{
-								indice = (int)(n[0]);
-								indice -= (int)'A';
+								indice = n[0];
+								indice -= 'A';
 							}
 							indice++;
 							// Setting the combo text and calling its handler points the shared
@@ -452,8 +451,8 @@ namespace PFIM
 							int indice = 0;
 							if( n.Length > 0 )
 							{
-								indice = (int)(n[0]);
-								indice -= (int)'A';
+								indice = n[0];
+								indice -= 'A';
 							}
 							indice++;
 							comboBoxOptimizationFedorovResponse.Text = "Response " + indice;
@@ -467,8 +466,8 @@ namespace PFIM
 							int indice = 0;
 							if( n.Length > 0 )
 							{
-								indice = (int)(n[0]);
-								indice -= (int)'A';
+								indice = n[0];
+								indice -= 'A';
 							}
 							indice++;
 							comboBoxOptimizationFedorovResponse.Text = "Response " + indice;
@@ -485,8 +484,8 @@ namespace PFIM
 							int indice = 0;
 							if( n.Length > 0 )
 							{
-								indice = (int)(n[0]);
-								indice -= (int)'A';
+								indice = n[0];
+								indice -= 'A';
 							}
 							indice++;
 							comboBoxOptimizationFedorovResponse.Text = "Response " + indice;
@@ -520,8 +519,8 @@ namespace PFIM
 							int indice = 0;
 							if( n.Length > 0 )
 							{
-								indice = (int)(n[0]);
-								indice -= (int)'A';
+								indice = n[0];
+								indice -= 'A';
 							}
 							indice++;
 							// Same pattern as the window fields: the graph controls are switched
@@ -536,8 +535,8 @@ namespace PFIM
 							int indice = 0;
 							if( n.Length > 0 )
 							{
-								indice = (int)(n[0]);
-								indice -= (int)'A';
+								indice = n[0];
+								indice -= 'A';
 							}
 							indice++;
 							comboBoxGraphResponse.Text = "Response " + indice;
@@ -550,8 +549,8 @@ namespace PFIM
 							int indice = 0;
 							if( n.Length > 0 )
 							{
-								indice = (int)(n[0]);
-								indice -= (int)'A';
+								indice = n[0];
+								indice -= 'A';
 							}
 							indice++;
 							comboBoxGraphResponse.Text = "Response " + indice;

@@ -187,8 +187,8 @@ using System.Resources;
 				else
 				{
 					object [] parameters = par as object[];
-					sw.WriteLine("sig.inter"+res+"<-"+(string)parameters[0]);
-					sw.WriteLine("sig.slope"+res+"<-"+(string)parameters[1]);
+					sw.WriteLine("sig.inter"+res+"<-"+parameters[0]);
+					sw.WriteLine("sig.slope"+res+"<-"+parameters[1]);
 				}
 			}
 			sw.WriteLine("");

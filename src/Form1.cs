@@ -703,9 +703,8 @@ namespace PFIM
 		// lists the PK_PD models.
 		comboBoxAnalyticModelsReel.Items.Clear ();
 
-		foreach (object omodel in models)
+		foreach (Model m in models)
 		{
-			Model m = (Model) omodel;
 			if (m.PKPD == TypePKPD.PK)
 				if  (! comboBoxAnalyticModelsReel.Items.Contains( m.ShortName))
 					comboBoxAnalyticModelsReel.Items.Add(m.ShortName);
@@ -713,9 +712,8 @@ namespace PFIM
 
 		comboBoxAnalyticModelsReelPD.Items.Clear ();
 
-		foreach (object omodel in models)
+		foreach (Model m in models)
 		{
-			Model m = (Model) omodel;
 			if (m.PKPD == TypePKPD.PK_PD)
 				comboBoxAnalyticModelsReelPD.Items.Add (m);
 		}

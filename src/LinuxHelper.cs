@@ -11,8 +11,9 @@ namespace PFIM
 		{
 			get
 			{
-				int p = (int)Environment.OSVersion.Platform;
-				return p == 4 || p == 6 || p == 128;
+				PlatformID p = Environment.OSVersion.Platform;
+				// 128 is the value that Mono's older releases gave for Unix.
+				return p == PlatformID.Unix || p == PlatformID.MacOSX || (int)p == 128;
 			}
 		}
 	}

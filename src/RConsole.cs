@@ -431,8 +431,6 @@ namespace PFIM
 		private void PrepareSourceOptimization()
 		{
 			PrepareSource();
-			return;
-			
 		}
 
 
@@ -493,7 +491,7 @@ namespace PFIM
                     sw.WriteLine("source(\"" + current2 + "libraryofmodels/CreateModel_PKPDdesign.r\") "); 
 					// The ode entries are pasted into the R call as-is, so each must already be
 					// valid R expression text.
-					sw.WriteLine( "create_formED("+(string)ode[0]+"," +(string)ode[1]+",nameFolder=directory,dose="+(string)ode[2]+",tau="+(string)ode[3]+",TInf="+(string)ode[4]+",nameFile=\"model\",dirsep=dirsep) ");
+					sw.WriteLine( "create_formED("+ode[0]+"," +ode[1]+",nameFolder=directory,dose="+ode[2]+",tau="+ode[3]+",TInf="+ode[4]+",nameFile=\"model\",dirsep=dirsep) ");
 				}
 				
                 sw.WriteLine("PFIM<-function(model.file=\"stdin.pfim\") {\t\t      ");
