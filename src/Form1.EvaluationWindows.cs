@@ -19,8 +19,9 @@ namespace PFIM
             while (true)
             {
                 // The extension follows the chosen radio button: .gs for Postscript, .pdf for
-                // JPEG, and .jpg when neither of those is checked. The path is the project folder text plus "Rplots",
-                // with no separator added, so projectLocation.Text must already end in one.
+                // JPEG, and .jpg when neither of those is checked. The path is the project folder
+                // text plus "Rplots", with no separator added, so projectLocation.Text must
+                // already end in one.
                 fileName = projectLocation.Text + "Rplots";
                 if (radioButtonOutputGS.Checked)
                     fileName += ".gs";
